@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using SpreadSheetPlugin;
 
@@ -122,6 +123,85 @@ namespace CsvToExcelEtc
 
             comboBox_extension.Items.AddRange(extensionList.ToArray());
 
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            if (listView_csvList.Items.Count == 0)
+            {
+                MessageBox.Show("csvファイルがリストにありません", "error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            if (TextBox_SaveDir.Text.Length == 0)
+            {
+                MessageBox.Show("保存先が指定されていません", "error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            if (comboBox_extension.SelectedIndex < 0)
+            {
+                MessageBox.Show("拡張子が選択されていません", "error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+
+            String[] csvFiles = new String[listView_csvList.Items.Count];
+            for (int i = 0; i < csvFiles.Length; ++i)
+            {
+                csvFiles[i] = listView_csvList.Items[i].Text;
+            }
+            String saveFile = TextBox_SaveDir.Text;
+
+            // 変換ごとに新しいインスタンスを作る。Form1_FormClosing はこれに RequestStop を送る。
+            ISpreadSheetPlugin makingFile = (ISpreadSheetPlugin)m_pluginList.GetInstance(comboBox_extension.SelectedIndex);
+            m_MakingFile = makingFile;
+
+            button_csvChange.Enabled = false;
+            progressBar_Save.Value = 0;
+
+            // バックグラウンドスレッドなので、ウィンドウを閉じればプログラムは終了する
+            Thread thread = new Thread(() => ConvertCsvFiles(makingFile, csvFiles, saveFile));
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        private void ConvertCsvFiles(ISpreadSheetPlugin makingFile, String[] csvFiles, String saveFile)
+        {
+            String error = null;
+            try
+            {
+                for (int i = 0; i < csvFiles.Length && !makingFile.IsCancel(); ++i)
+                {
+                    Invoke((MethodInvoker)delegate { static_convertFile.Text = Path.GetFileName(csvFiles[i]); });
+                    makingFile.ReadCsvFile(csvFiles[i]);
+                    Invoke((MethodInvoker)delegate { progressBar_Save.Value = (i + 1) * 100 / csvFiles.Length; });
+                }
+
+                if (!makingFile.IsCancel())
+                {
+                    makingFile.Save(saveFile);
+                }
+            }
+            catch (Exception ex)
+            {
+                error = ex.Message;
+            }
+
+            // 中止されたとき（ウィンドウを閉じたとき）はフォームに触れずに終わる
+            if (makingFile.IsCancel())
+            {
+                return;
+            }
+
+            Invoke((MethodInvoker)delegate
+            {
+                button_csvChange.Enabled = true;
+                if (error != null)
+                {
+                    static_convertFile.Text = "変換失敗";
+                    MessageBox.Show(error, "error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
+                static_convertFile.Text = "変換完了";
+            });
         }
 
         private void button2_Click(object sender, EventArgs e)
