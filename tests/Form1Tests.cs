@@ -75,15 +75,21 @@ namespace CsvToExcelEtc.Tests
             return path;
         }
 
-        // 保存先と拡張子を選んで 変換する を押し、ボタンが戻るまで待つ
-        private string Convert()
+        // 保存先と拡張子を選んで 変換する を押す
+        private string StartConversion()
         {
             string saveFile = Path.Combine(m_dir, "out.xlsx");
             Get<TextBox>("TextBox_SaveDir").Text = saveFile;
             ComboBox extension = Get<ComboBox>("comboBox_extension");
             extension.SelectedIndex = extension.Items.IndexOf(".xlsx");
             Get<Button>("button_csvChange").PerformClick();
+            return saveFile;
+        }
 
+        // 変換を始めて、ボタンが戻るまで待つ
+        private string Convert()
+        {
+            string saveFile = StartConversion();
             DateTime limit = DateTime.Now.AddSeconds(60);
             while (!Get<Button>("button_csvChange").Enabled && DateTime.Now < limit)
             {
@@ -181,12 +187,9 @@ namespace CsvToExcelEtc.Tests
         public void ClosingDuringConversion_StopsItWithoutWritingAFile()
         {
             Drop(WriteCsv("a.csv", "1,2\n"));
-            string saveFile = Path.Combine(m_dir, "out.xlsx");
-            Get<TextBox>("TextBox_SaveDir").Text = saveFile;
-            Get<ComboBox>("comboBox_extension").SelectedIndex = 0;
 
-            // 変換スレッドは画面の更新を待つので、押した直後に閉じれば必ず読み込みの前後で中止される
-            Get<Button>("button_csvChange").PerformClick();
+            // 変換スレッドは最初の画面の更新を待つので、押した直後に閉じれば保存の前に必ず中止される
+            string saveFile = StartConversion();
             m_form.Close();
             for (int i = 0; i < 50; ++i)
             {
