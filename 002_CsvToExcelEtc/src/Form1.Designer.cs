@@ -60,7 +60,7 @@ namespace CsvToExcelEtc
             this.button_csvChange.TabIndex = 0;
             this.button_csvChange.Text = "変換する";
             this.button_csvChange.UseVisualStyleBackColor = true;
-            this.button_csvChange.Click += new System.EventHandler(this.button1_Click);
+            this.button_csvChange.Click += new System.EventHandler(this.button_csvChange_Click);
             // 
             // listView_csvList
             // 
@@ -95,7 +95,7 @@ namespace CsvToExcelEtc
             this.button_saveTo.TabIndex = 3;
             this.button_saveTo.Text = "保存先";
             this.button_saveTo.UseVisualStyleBackColor = true;
-            this.button_saveTo.Click += new System.EventHandler(this.button2_Click);
+            this.button_saveTo.Click += new System.EventHandler(this.button_saveTo_Click);
             // 
             // button_listDel
             // 
@@ -115,7 +115,7 @@ namespace CsvToExcelEtc
             this.button_listAdd.TabIndex = 5;
             this.button_listAdd.Text = "追加";
             this.button_listAdd.UseVisualStyleBackColor = true;
-            this.button_listAdd.Click += new System.EventHandler(this.button4_Click);
+            this.button_listAdd.Click += new System.EventHandler(this.button_listAdd_Click);
             // 
             // label1
             // 

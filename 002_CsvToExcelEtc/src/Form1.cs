@@ -125,7 +125,7 @@ namespace CsvToExcelEtc
 
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void button_csvChange_Click(object sender, EventArgs e)
         {
             if (listView_csvList.Items.Count == 0)
             {
@@ -204,7 +204,7 @@ namespace CsvToExcelEtc
             });
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void button_saveTo_Click(object sender, EventArgs e)
         {
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Title = "保存先のファイルを選択してください";
@@ -223,7 +223,7 @@ namespace CsvToExcelEtc
             saveFileDialog.Dispose();
         }
 
-        private void button4_Click(object sender, EventArgs e)
+        private void button_listAdd_Click(object sender, EventArgs e)
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = "csvファイル(*.csv)|*.csv";
