@@ -57,16 +57,14 @@ namespace CsvToExcelEtc
                 return null;
             }
 
-            Type controlType = null;
-            object control = null;
+            Type pluginType = null;
             Assembly assembly = null;
 
             // Each call loads from the stored path and creates a new instance rather than reusing
             // one from the constructor.
             assembly = Assembly.LoadFrom(m_pluginsPath[num]);
-            controlType = assembly.GetType(m_pluginsClass[num]);
-            control = Activator.CreateInstance(controlType);
-            return control;
+            pluginType = assembly.GetType(m_pluginsClass[num]);
+            return Activator.CreateInstance(pluginType);
         }
 
         public int GetInstanceNum()
@@ -172,7 +170,7 @@ namespace CsvToExcelEtc
                 {
                     Invoke((MethodInvoker)delegate { static_convertFile.Text = Path.GetFileName(csvFiles[i]); });
                     makingFile.ReadCsvFile(csvFiles[i]);
-                    Invoke((MethodInvoker)delegate { progressBar_Save.Value = (i + 1) * 100 / csvFiles.Length; });
+                    Invoke((MethodInvoker)delegate { progressBar_Save.Value = (i + 1) * progressBar_Save.Maximum / csvFiles.Length; });
                 }
 
                 if (!makingFile.IsCancel())
