@@ -2,8 +2,6 @@ namespace SpreadSheetPluginBase
 {
     using SpreadSheetPlugin;
     using System;
-    using System.Runtime.CompilerServices;
-    using System.Runtime.InteropServices;
 
     public abstract class SpreadSheetPluginBaseClass : ISpreadSheetPlugin, IDisposable
     {
@@ -29,10 +27,6 @@ namespace SpreadSheetPluginBase
         }
 
         public abstract string GetExtension();
-        /// <summary>
-        /// Returned as a one-byte boolean for native callers.
-        /// </summary>
-        [return: MarshalAs(UnmanagedType.U1)]
         public virtual bool IsCancel()
         {
             return m_shouldStop;
@@ -46,7 +40,7 @@ namespace SpreadSheetPluginBase
 
         public abstract void Save(string fileName);
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
             if (disposing)
                 ReleaseResources();
